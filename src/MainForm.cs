@@ -188,9 +188,9 @@ namespace OpusDrop
         {
             this.textBox_FilenameOfActiveFile.Text = "encoding: " + Path.GetFileName(_WorkingOnThatFile);      // Show current file on textbox
             // Polling reports send "", which leaves the debug text as it is. Only the final report
-            // of a process carries the command line and output.
+            // of a process carries the command line and output, kept for the debug box's double-click.
             if (! String.Equals("",(string) e.UserState ) )
-            	this.textBox_Debugger.Text = (string) e.UserState;		// show some debug output (the command line of the encoder)
+            	this.textBox_Debugger.Text = this._DebugMessage = (string) e.UserState;		// show some debug output (the command line of the encoder)
             UpdateJobList();										// show how many jobs are finished...
         }
 
@@ -518,13 +518,11 @@ namespace OpusDrop
           
           // get output of encoder
           myProcess.BeginErrorReadLine();
-          bool myResponding  = true;
 		  string myCommandText = "";
           
           if ( result ) {
           	// wait that process exits or killprocess happens
-          	while (  ( ! myProcess.HasExited ) && ( myResponding != false ) ) {
-				myResponding = myProcess.Responding;									// check if process crashes
+          	while ( ! myProcess.HasExited ) {
 				// Polls every 500 ms. Each poll posts an empty status so the GUI refreshes the
 				// file name and job counts without touching the debug text.
 				this.theBackgroundWorker.ReportProgress(0,"");							// show progress
@@ -542,6 +540,7 @@ namespace OpusDrop
     			}
 				System.Threading.Thread.Sleep(500);											// do intermitent things...
           	}
+          	myProcess.WaitForExit();													// the whole stderr is in hand
           	// show error messages on hte debug textarea
           	if ( myEncGroup.IsEncodingJob)
           		myCommandText = OpusEncTool + " " + myParameterString + " \"" + InputFileName + "\" \"" + myOutputFilenameWithFullPath + "\"" + "\r\n\r\n" + outputBuilder.ToString().Replace("\n","\r\n");
@@ -645,13 +644,11 @@ namespace OpusDrop
           
           // get output of encoder
           myProcess.BeginErrorReadLine();
-          bool myResponding  = true;
 		  String myCommandText = "";
           
           if ( result ) {
           	// wait that process exits or killprocess happens
-          	while (  ( ! myProcess.HasExited ) && ( myResponding != false ) ) {
-				myResponding = myProcess.Responding;									// check if process crashes
+          	while ( ! myProcess.HasExited ) {
 				this.theBackgroundWorker.ReportProgress(0,"");							// show progress
 				//
 				if (_KillEncodingProcess) {												// force to stop
@@ -665,6 +662,7 @@ namespace OpusDrop
     			}
 				System.Threading.Thread.Sleep(500);										// do intermitent things...
           	}
+          	myProcess.WaitForExit();													// the whole stderr is in hand
           	// show error messages on the debug textarea
           	myCommandText = LameEncTool + " " + myParameterString + " \"" + InputFileName + "\" \"" + OutPutfilename + "\"" + "\r\n\r\n" + outputBuilder.ToString().Replace("\n","\r\n");
           	this.theBackgroundWorker.ReportProgress(0,myCommandText);

@@ -25,15 +25,15 @@ namespace OpusDrop
 
 		/// <summary>
 		/// To be used inside the option/help command-argument
-		/// e.g. --speech --bitrate 128 --cvbr --downmix-mono --uncoupled
+		/// e.g. --speech --bitrate 128 --framesize 20 --cvbr --downmix-mono --uncoupled
 		/// </summary>
 		/// <value>The print the parameters to argument string.</value>
 		public string PrintTheParametersToArgumentString {
 			get {
 				// Each flag appends its own token with a leading space, so the result starts with
 				// a space and options never run together. The bitrate is always written, even when
-				// it is 0. Example: speech, 64, CVBR gives " --speech --bitrate 64  --cvbr
-				// --ignorelength".
+				// it is 0, and so is the frame size. Example: speech, 64, 20 ms, CVBR gives
+				// " --speech --bitrate 64  --framesize 20 --cvbr --ignorelength".
 				string returnthis = "";
 
 				// Default optimization adds no token, so with Optimization_Default set neither
@@ -41,6 +41,7 @@ namespace OpusDrop
 				if (_Optimization_Musik) returnthis += " --music";
 				if (_Optimization_Speech) returnthis += " --speech";
 				returnthis += " --bitrate " + _BitratePerSecond.ToString() + " ";
+				returnthis += " --framesize " + _FrameSizeInMiliseconds.ToString();
 				if (_Bitrateregime_CBR) returnthis += " --hard-cbr";
 				if (_Bitrateregime_VBR) returnthis += " --vbr";
 				if (_Bitrateregime_CVBR) returnthis += " --cvbr";
@@ -168,7 +169,7 @@ namespace OpusDrop
 			set { _BitratePerSecond = value; }
 		}
 		/// <summary>
-		/// This value is held but never written into the argument string.
+		/// The maximum frame size, written into the argument string as --framesize.
 		/// </summary>
 		public int FramesizeInMiliseconds {
 			get { return _FrameSizeInMiliseconds; }
