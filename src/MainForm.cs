@@ -201,6 +201,9 @@ namespace OpusDrop
         {
         	UpdateJobList();
             this.textBox_FilenameOfActiveFile.Text = "Encoding finished";
+            // files dropped after the worker's last look at the list are still waiting: start it again
+            if ( e.Error == null && ! _KillEncodingProcess && CountJoblist()[2] > 0 )
+            	theBackgroundWorker.RunWorkerAsync();
 
         }
              
@@ -278,9 +281,9 @@ namespace OpusDrop
 			}
 			// close the opusenc.exe, we don't want it anymore
 			_KillEncodingProcess = true;
-			// Waits on the GUI thread until the worker sets this flag. It is set only in the kill
+			// Waits on the GUI thread until the worker sets this flag. It is set in the kill
 			// branches of the two wait loops, after the running encoder or lame process has been
-			// killed.
+			// killed, and when the worker ends.
 			while (!_ProcessWasSuccKilled) {
 				System.Threading.Thread.Sleep(50);
 			}
@@ -326,6 +329,7 @@ namespace OpusDrop
         {
          
 			int ListLength = 0;
+			_ProcessWasSuccKilled = false;
 			// Runs in passes. ListLength is taken at the start of each pass, so files dropped
 			// while a pass runs (the drop handler only appends) are picked up by the next pass.
 			// The loop ends once a pass starts with no new entries.
@@ -372,6 +376,7 @@ namespace OpusDrop
 					}
 				}
 			}
+			_ProcessWasSuccKilled = true;		// no tool runs any more: a closing form may go on
 			return true;
 
         }
@@ -528,9 +533,11 @@ namespace OpusDrop
 				this.theBackgroundWorker.ReportProgress(0,"");							// show progress
 				//
 				if (_KillEncodingProcess) {												// force to stop
-    					// Kill first, then set the flag the closing form waits on. Then drop the
-    					// partial output file and mark the entry failed so it is not retried.
+    					// Kill first and wait for the tool to end, then set the flag the closing form
+    					// waits on. Then drop the partial output file and mark the entry failed so it
+    					// is not retried.
     					myProcess.Kill();
+    					myProcess.WaitForExit();
     					_ProcessWasSuccKilled = true;
     					myProcess.Close();
     					File.Delete(myOutputFilenameWithFullPath);
@@ -541,6 +548,7 @@ namespace OpusDrop
 				System.Threading.Thread.Sleep(500);											// do intermitent things...
           	}
           	myProcess.WaitForExit();													// the whole stderr is in hand
+          	myProcess.Close();
           	// show error messages on hte debug textarea
           	if ( myEncGroup.IsEncodingJob)
           		myCommandText = OpusEncTool + " " + myParameterString + " \"" + InputFileName + "\" \"" + myOutputFilenameWithFullPath + "\"" + "\r\n\r\n" + outputBuilder.ToString().Replace("\n","\r\n");
@@ -653,6 +661,7 @@ namespace OpusDrop
 				//
 				if (_KillEncodingProcess) {												// force to stop
     					myProcess.Kill();
+    					myProcess.WaitForExit();
     					_ProcessWasSuccKilled = true;
     					myProcess.Close();
     					File.Delete(OutPutfilename);
@@ -663,6 +672,7 @@ namespace OpusDrop
 				System.Threading.Thread.Sleep(500);										// do intermitent things...
           	}
           	myProcess.WaitForExit();													// the whole stderr is in hand
+          	myProcess.Close();
           	// show error messages on the debug textarea
           	myCommandText = LameEncTool + " " + myParameterString + " \"" + InputFileName + "\" \"" + OutPutfilename + "\"" + "\r\n\r\n" + outputBuilder.ToString().Replace("\n","\r\n");
           	this.theBackgroundWorker.ReportProgress(0,myCommandText);

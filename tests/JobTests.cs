@@ -261,6 +261,14 @@ namespace OpusDrop.Tests
 			Assert.False(File.Exists(Path.Combine(myDir, "long.opus")));
 			Call("TextBox_JobCounterDoubleClick", EventArgs.Empty);
 			Assert.Contains("long.wav - Process was killed during conversion...", Get("textBox_Debugger").Text);
+
+			// the closing form came between two files: the worker runs no tool, and still lets it go on
+			FieldInfo myKilled = typeof(MainForm).GetField("_ProcessWasSuccKilled", BindingFlags.NonPublic | BindingFlags.Instance);
+			myKilled.SetValue(myForm, false);
+			Get("textBox_FilenameOfActiveFile").Text = "";
+			DropAndWait(MakeWav("next.wav", 1));
+			Assert.True((bool)myKilled.GetValue(myForm));
+			Assert.Equal("1 / 0 / 1", Get("textBox_JobCounter").Text);
 		}
 	}
 }
