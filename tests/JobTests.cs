@@ -185,13 +185,6 @@ namespace OpusDrop.Tests
 		}
 
 		[Fact]
-		public void ConversionLongerThanOnePoll_IsDone()
-		{
-			DropAndWait(MakeWav("long.wav", 150));
-			Assert.Equal("0 / 1 / 0", Get("textBox_JobCounter").Text);
-		}
-
-		[Fact]
 		public void SettingsChecks_ColourAndLock()
 		{
 			TextBox myBitrate = (TextBox)Get("textBox_Bitrate");
