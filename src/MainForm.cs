@@ -101,14 +101,10 @@ namespace OpusDrop
 		    	// NOTE: Both the OpusDrop.exe and the opusenc.exe has to be in one directory
 		    	//
 		        String[] fileList = (String[]) e.Data.GetData(DataFormats.FileDrop); // fileList = array with all path+filename
-		        bool[] IDontWantThisAnymore = new bool[fileList.Length];
 		        // scann of all folders and sub-folders
-		        int id = 0;
 		        List<string> LongListOfFiles = new List<string>() ;
 		        for (int i = 0; i < fileList.Length; i++) {
 		        	if ( Directory.Exists(fileList[i]) ) {
-		        		IDontWantThisAnymore[i] = true;
-		        		id++;
 		        		ScanDirForAllFiles(ref LongListOfFiles,fileList[i]);
 		        	} else {
 		        		LongListOfFiles.Add(fileList[i]);
@@ -131,17 +127,12 @@ namespace OpusDrop
 		        
 		        // Each file gets its own parameter snapshot taken at drop time. Changing the GUI
 		        // later does not affect files already queued.
-		        String[] finalList = new String[LongListOfFiles.Count];
-		        for (int i = 0; i < LongListOfFiles.Count; i++) {
-		        	finalList[i] = LongListOfFiles[i];        	
-		        }
-
 		        //
 		        // Here i will work with each element in the list of dropped files
 		        // 
 
 				// with the right parameters as well....
-				foreach (string eFilename in finalList)  {
+				foreach (string eFilename in LongListOfFiles)  {
 					// 1. add a "new" File to the global EncodingList
 					EncodingGroup myEncGroup = new EncodingGroup();
 					// 2. Read in global parameters
@@ -364,14 +355,6 @@ namespace OpusDrop
 						
 						if (String.Equals(_EncodingList[ePos].ErrorMsg,""))
 							_EncodingList[ePos].ErrorMsg = "Allgemeiner Fehler bei Konvertierung";
-						
-						// Integer division: for any ePos below ListLength this is 0. For example,
-						// 3/10 gives 0.
-						ProgressChangedEventArgs myArgs = new ProgressChangedEventArgs(ePos/ListLength,_EncodingList[ePos] );
-						
-					} else {
-						String myErr = " ... ";
-						ProgressChangedEventArgs myArgs = new ProgressChangedEventArgs(ePos/ListLength,myErr );
 						
 					}
 				}
