@@ -22,7 +22,7 @@ namespace OpusDrop
 			InitializeComponent();
 			
 			InitalisiereBackgroundWorker();
-			// RunWorkerCompleted now has two handlers: theBackgroundWorker_Complete (attached in
+			// RunWorkerCompleted has two handlers: theBackgroundWorker_Complete (attached in
 			// InitalisiereBackgroundWorker) and UpdateStatusAtTheEnd.
 			theBackgroundWorker.ProgressChanged   += UpdateStatus;
             theBackgroundWorker.RunWorkerCompleted += UpdateStatusAtTheEnd;
@@ -48,31 +48,31 @@ namespace OpusDrop
 				return null;
 			
 			// read all parameters
-			EncodingParamterCollection myGroup = new EncodingParamterCollection();
+			EncodingParamterCollection myParameters = new EncodingParamterCollection();
 			// Convert.ToInt32 can throw on bad text. Reaching this line depends on _GUILockedUp
 			// being false, which the validators clear only after the number parsed and passed its
 			// check. The designer defaults of 64 and 20 are valid.
-			myGroup.Bitrate = System.Convert.ToInt32(this.textBox_Bitrate.Text);
-			myGroup.DownMixToMono = this.checkBox_DownMixToMono.Checked;
-			myGroup.OneStreamPerChannel = this.checkBox_OneMonoStreamPerChannel.Checked;
-			myGroup.FramesizeInMiliseconds = System.Convert.ToInt32(this.textBox_Framesize.Text);
+			myParameters.Bitrate = System.Convert.ToInt32(this.textBox_Bitrate.Text);
+			myParameters.DownMixToMono = this.checkBox_DownMixToMono.Checked;
+			myParameters.OneStreamPerChannel = this.checkBox_OneMonoStreamPerChannel.Checked;
+			myParameters.FramesizeInMiliseconds = System.Convert.ToInt32(this.textBox_Framesize.Text);
 			// check which radio-buttons are pressed
 			//
 			if ( this.radioButton_Bitratehandling_CBR.Checked )
-				myGroup.UseCBREncoding = true;
+				myParameters.UseCBREncoding = true;
 			if ( this.radioButton_Bitratehandling_CVBR.Checked )
-				myGroup.UseCVBREncoding = true;
+				myParameters.UseCVBREncoding = true;
 			if ( this.radioButton_Bitratehandling_VBR.Checked )
-				myGroup.UseVBREncoding = true;
+				myParameters.UseVBREncoding = true;
 			//
 			if ( this.radioButton_Optimization_Default.Checked )
-				myGroup.Optimization_Default = true;
+				myParameters.Optimization_Default = true;
 			if ( this.radioButton_Optimization_Music.Checked )
-				myGroup.Optimization_Music = true;
+				myParameters.Optimization_Music = true;
 			if ( this.radioButton_Optimization_Speech.Checked )
-				myGroup.Optimization_Speech = true;
+				myParameters.Optimization_Speech = true;
 			//
-			return myGroup;
+			return myParameters;
 			
 		}
 		
@@ -330,22 +330,22 @@ namespace OpusDrop
 				ListLength = _EncodingList.Count;
 
 				// find file to encode. Don't use already encoded ones...
-				int txt_readpos=0;   // Create some var to store the next not-encoded file
+				int readpos=0;   // Create some var to store the next not-encoded file
 				// Finds the first entry that has neither succeeded nor failed. If every entry is
-				// finished, txt_readpos stays 0 and the loop below walks the whole list.
+				// finished, readpos stays 0 and the loop below walks the whole list.
 				// EncodeFileViaCommandLineEncoder returns true at once for finished entries, so
 				// nothing is re-encoded.
 				for (int ePos = 0; ePos < ListLength; ePos++) {
 					if ( ( ! _EncodingList[ePos].EncodedSuccessfully ) &&
 					     ( ! _EncodingList[ePos].ErrorOnEncoding ) ){
-						txt_readpos = ePos;
+						readpos = ePos;
 						break;
 					}
 				}
 
 				
 				// for the remaining files: try to encode them.
-				for (int ePos = txt_readpos; ePos < ListLength; ePos++) {
+				for (int ePos = readpos; ePos < ListLength; ePos++) {
 					// if user want's to stop encoding immend: skip the remaining files...
 					if (_KillEncodingProcess) {
 						continue;
@@ -689,9 +689,9 @@ namespace OpusDrop
 		
 		// do a qa - check   ( logic AND for min-max values)
 		private bool CheckIfTextboxsNumberIsWithinIntervall(TextBox myTB,int Minimum, int Maximum) {
-			int BitString = 0;
+			int myNumber = 0;
 			try {
-				BitString = System.Convert.ToInt32(myTB.Text);
+				myNumber = System.Convert.ToInt32(myTB.Text);
 			}
 			catch (Exception) {
 					ColourTextboxToRed(myTB);							// colour the textbox red
@@ -700,7 +700,7 @@ namespace OpusDrop
 			}
 			// Both bounds are inclusive. With 6..256, "6" and "256" pass and turn green, while
 			// "257" turns yellow and locks the GUI.
-			if ( ( BitString < Minimum ) || ( Maximum < BitString) ) {		// okay, it was numeric, but is it the designed size?
+			if ( ( myNumber < Minimum ) || ( Maximum < myNumber) ) {		// okay, it was numeric, but is it the designed size?
 					ColourTextboxToYellow(myTB);
 					LockUpGUI(myTB);
 					return false;										// break check here....
@@ -716,9 +716,9 @@ namespace OpusDrop
 		//***********************************************************************
 		//  test if the number in a graphical input box is one of the given values
 		private bool CheckIfTextboxsNumberIsOneElementOfArray(TextBox myTB, int[] myElements) {
-			int BitString = 0;
+			int myNumber = 0;
 			try {
-				BitString = System.Convert.ToInt32(myTB.Text);
+				myNumber = System.Convert.ToInt32(myTB.Text);
 			}
 			catch (Exception) {
 					ColourTextboxToRed(myTB);							// colour the textbox red
@@ -728,7 +728,7 @@ namespace OpusDrop
 			foreach (int theElement in myElements) {
 				// The value must equal one of the listed values exactly. For frame size, "30"
 				// fails even though it lies inside the range.
-				if( ( BitString == theElement )) {		// okay, it was numeric, but is it the designed size?
+				if( ( myNumber == theElement )) {		// okay, it was numeric, but is it the designed size?
 					ColourTextBoxToLightGreen(myTB);
 					UnlockGUI();
 					return true;										// break check here....
