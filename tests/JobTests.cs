@@ -245,18 +245,18 @@ namespace OpusDrop.Tests
 		[Fact]
 		public void Kill_DuringConversion_FailsTheFileAndRemovesItsOutput()
 		{
+			FieldInfo myKilled = typeof(MainForm).GetField("_ProcessWasSuccKilled", BindingFlags.NonPublic | BindingFlags.Instance);
 			Drop(MakeWav("long.wav", 400));
 			WaitFor("encoding: long.wav");
 			typeof(MainForm).GetField("_KillEncodingProcess", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(myForm, true);
 			WaitFor("Encoding finished");
-			Assert.True((bool)typeof(MainForm).GetField("_ProcessWasSuccKilled", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(myForm));
+			Assert.True((bool)myKilled.GetValue(myForm));
 			Assert.Equal("1 / 0 / 0", Get("textBox_JobCounter").Text);
 			Assert.False(File.Exists(Path.Combine(myDir, "long.opus")));
 			Call("TextBox_JobCounterDoubleClick", EventArgs.Empty);
 			Assert.Contains("long.wav - Process was killed during conversion...", Get("textBox_Debugger").Text);
 
 			// the closing form came between two files: the worker runs no tool, and still lets it go on
-			FieldInfo myKilled = typeof(MainForm).GetField("_ProcessWasSuccKilled", BindingFlags.NonPublic | BindingFlags.Instance);
 			myKilled.SetValue(myForm, false);
 			Get("textBox_FilenameOfActiveFile").Text = "";
 			DropAndWait(MakeWav("next.wav", 1));
